@@ -3,7 +3,7 @@ namespace Projects;
 /// <summary>
 /// Build metadata for the ServiceDefaults project; Program.cs never adds it as a resource.
 /// </summary>
-public class DrataLin_ServiceDefaults : Aspire.Hosting.IServiceMetadata, Aspire.Hosting.ApplicationModel.IResourceAnnotation
+public class DrataLin_ServiceDefaults : Aspire.Hosting.IProjectMetadata, Aspire.Hosting.ApplicationModel.IResourceAnnotation
 {
     public string AssemblyName => "DrataLin.ServiceDefaults";
     public string AssemblyPath => @"E:\Dev\DrataLin\DrataLin.ServiceDefaults\obj\Release\net8.0\ref\DrataLin.ServiceDefaults.dll";

@@ -11,7 +11,7 @@ namespace DrataLin.Web.Components.Pages.MovieSearch
         [Inject] private NavigationManager navigationManager { get; set; }
 
  
-        private string searchInput;
+        private string searchInput = string.Empty;
         private bool submitted = false;
         private MovieDto[] allMoviesFromSearchInput;
 
