@@ -48,7 +48,7 @@ namespace DrataLin.Web.Components.Pages.MovieSearch
                 return $"https://image.tmdb.org/t/p/original{posterPath}";
             }
 
-            return $"/NoPosterPath.svg";
+            return "/NoPosterPath.svg";
         }
 
 
