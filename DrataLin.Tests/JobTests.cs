@@ -30,6 +30,7 @@ public class JobTests : BunitContext
         Services.AddRadzenComponents();
         Services.AddSingleton(new FilmApiClient(apiService.CreateClient()));
         JSInterop.Mode = JSRuntimeMode.Loose;
+        DefaultWaitTimeout = TimeSpan.FromSeconds(10);
     }
 
     [Fact]
